@@ -1,0 +1,55 @@
+using System;
+
+namespace AdColony
+{
+	public enum AdMetadataGenderType
+	{
+		Unknown = 0,
+		Male = 1,
+		Female = 2
+	};
+	
+	public enum AdMetadataMaritalStatusType
+	{
+		Unknown = 0,
+		Single = 1,
+		Married = 2
+	};
+	
+	public enum AdMetadataEducationLevelType
+	{
+		Unknown = 0,
+		GradeSchool = 1,
+		SomeHighSchool = 2,
+		HighSchool = 3,
+		SomeCollege = 4,
+		AssociateDegree = 5,
+		BachelorDegree = 6,
+		GraduateDegree = 7
+	};
+	
+	/// <summary>
+	/// Values are explicit, so reordering members does not change what a passed or stored number
+	/// means.
+	/// </summary>
+	public enum AdOrientationType
+	{
+		AdColonyOrientationPortrait = 0,
+		AdColonyOrientationLandscape = 1,
+		AdColonyOrientationAll = 2
+	};
+	
+	
+	public enum AdsIAPEngagementType
+	{
+		AdColonyIAPEngagementEndCard = 0,
+		AdColonyIAPEngagementOverlay = 1
+	};
+	
+	public enum AdZoneType
+	{
+		AdColonyZoneTypeInterstitial = 0,
+		AdColonyZoneTypeBanner = 1,
+		AdColonyZoneTypeNative = 2
+	};
+}

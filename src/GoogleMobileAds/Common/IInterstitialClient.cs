@@ -1,0 +1,33 @@
+using System;
+
+namespace GoogleMobileAds.Common
+{
+    using Api;
+
+    internal interface IInterstitialClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<EventArgs> OnAdOpening;
+
+        event EventHandler<EventArgs> OnAdClosed;
+
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        void CreateInterstitialAd(string adUnitId);
+
+        void LoadAd(AdRequest request);
+
+        /// <summary>
+        /// Check this before ShowInterstitial. OnAdLoaded and OnAdFailedToLoad report the outcome
+        /// of LoadAd.
+        /// </summary>
+        bool IsLoaded();
+
+        void ShowInterstitial();
+
+        void DestroyInterstitial();
+    }
+}
