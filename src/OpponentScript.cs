@@ -28,9 +28,8 @@ public class OpponentScript : MonoBehaviour {
 			if(opponentCheckPoint == totalCheckPoints)
 			{
 				opponentLap++;
-				// After the last checkpoint the count restarts at 1 here, while the player's
-				// restarts at 0.
-				opponentCheckPoint = 1;
+				// After the last checkpoint the count restarts at 0, as the player's does.
+				opponentCheckPoint = 0;
 			}
 
 			// A rival that has finished has its top speed set to 0 and brakes held on, so it stops

@@ -70,8 +70,7 @@ public GameObject raceButton;
             gameMode = null;
         }
         // These are canvas-local positions of the mode and level buttons that the glow highlights
-        // move onto. lvlBtn6 and lvlBtn7 are never set here, so they stay at Vector3.zero, which
-        // is the same position as lvlBtn3.
+        // move onto.
         inipositin = new Vector3(-810, -65, -18);
         freeBtn = new Vector3(-400, -15, 0);
         carrierbtn = new Vector3(0, -15, 0);
@@ -81,6 +80,8 @@ public GameObject raceButton;
         lvlBtn3 = new Vector3(0, 0, 0);
         lvlBtn4 = new Vector3(250, 0, 0);
         lvlBtn5 = new Vector3(500, 0, 0);
+        lvlBtn6 = new Vector3(750, 0, 0);
+        lvlBtn7 = new Vector3(1000, 0, 0);
         Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
         audio = GetComponent<AudioSource>();
         // An empty string means the preference was never saved, so sound and music default to on.

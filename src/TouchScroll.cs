@@ -17,9 +17,7 @@ public class TouchScroll : MonoBehaviour {
 				// Dragging only moves the panel while x is strictly between -600 and 0.
 				if(GetComponent<RectTransform>().anchoredPosition.x <0){
 					if(GetComponent<RectTransform>().anchoredPosition.x >-600){ 
-					// The constant 10*speed is added to every move, so even a leftward finger
-					// movement under 10 pixels slides the panel right.
-					transform.Translate(touchDeltaPosition.x + 10*speed,0,0);
+					transform.Translate(touchDeltaPosition.x*speed,0,0);
 					}
 				}
 

@@ -1,0 +1,8 @@
+// Stand-in for the native share plugin: prints what would be shared.
+using System;
+
+public static class SocialNetworks {
+	public static void ShareURL (string title, string url) {
+		Console.WriteLine("[share] " + title + " " + url);
+	}
+}
