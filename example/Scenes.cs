@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes {
 	public static readonly string[] names = { "Splash", "MainMenu", "Store", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Loading" };
-	public const int carCount = 3;
+	const int carCount = 3;
 
 	public static void Build (string scene) {
 		switch (scene) {
@@ -31,11 +31,7 @@ public static class Scenes {
 	}
 
 	static void BuildMainMenu () {
-		GameObject manager = Make("Manager");
-		Sound(manager, null, false);
-		UIController ui = manager.AddComponent<UIController>();
-		ui.MainSceneName = "MainMenu";
-		ui.ButtonClickSound = Clip("click");
+		UIController ui = Manager();
 		ui.MainMenuPanel = Make("MainMenuPanel");
 		ui.QuitPanel = Make("QuitPanel", false);
 		ui.SettingPanel = Make("SettingPanel", false);
@@ -98,11 +94,7 @@ public static class Scenes {
 	}
 
 	static void BuildLevel (string level) {
-		GameObject manager = Make("Manager");
-		Sound(manager, null, false);
-		UIController ui = manager.AddComponent<UIController>();
-		ui.MainSceneName = "MainMenu";
-		ui.ButtonClickSound = Clip("click");
+		UIController ui = Manager();
 		ui.GamePlayPanel = Make("GamePlayPanel");
 		ui.GamePlayPanel.AddComponent<CanvasGroup>().alpha = 0;
 		ui.PausePanel = Make("PausePanel");
@@ -159,6 +151,16 @@ public static class Scenes {
 		Trigger("1", "startingpoint");
 		Trigger("2", "CheckPoint");
 		Trigger("3", "endingpoint");
+	}
+
+	/// <summary>"Manager", with the UIController that both the menu and the levels use.</summary>
+	static UIController Manager () {
+		GameObject manager = Make("Manager");
+		Sound(manager, null, false);
+		UIController ui = manager.AddComponent<UIController>();
+		ui.MainSceneName = "MainMenu";
+		ui.ButtonClickSound = Clip("click");
+		return ui;
 	}
 
 	static GameObject Make (string name, bool active = true) {

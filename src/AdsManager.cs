@@ -35,10 +35,11 @@ public class AdsManager {
 	/// </summary>
 	AdColony.InterstitialAd adColonyAd;
 
-	readonly UnityAdsVideo unityAds = new UnityAdsVideo ();
+	readonly VideoAdNetwork unityAds = new VideoAdNetwork ("Unity Ads video");
 	readonly HeyzapAds heyzap = new HeyzapAds ();
-	readonly AppLovinAds appLovin = new AppLovinAds ();
-	readonly RewardedVideoAd rewardedVideo = new RewardedVideoAd ();
+	readonly VideoAdNetwork appLovin = new VideoAdNetwork ("AppLovin interstitial");
+	readonly VideoAdNetwork appLovinRewarded = new VideoAdNetwork ("AppLovin rewarded video");
+	readonly VideoAdNetwork rewardedVideo = new VideoAdNetwork ("AdMob rewarded video");
 
 	AdsManager ()
 	{
@@ -192,6 +193,7 @@ public class AdsManager {
 	public void InitAppLovin(string sdkKey)
 	{
 		appLovin.Init (sdkKey);
+		appLovinRewarded.Init (sdkKey);
 	}
 
 	public void LoadAppLovin()
@@ -206,17 +208,18 @@ public class AdsManager {
 
 	public void LoadApLovinRewardedVideo()
 	{
-		appLovin.LoadRewardedVideo ();
+		appLovinRewarded.Load ();
 	}
 
 	public void ShowApLovinRewardedVideo()
 	{
-		appLovin.ShowRewardedVideo ();
+		appLovinRewarded.Show ();
 	}
 
 	public void RequestRewardBasedVideo(string id)
 	{
-		rewardedVideo.LoadAd (new AdRequest (), id);
+		rewardedVideo.Init (id);
+		rewardedVideo.Load ();
 	}
 
 	public void ShowRewardBasedVideo()
