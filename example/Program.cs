@@ -27,7 +27,8 @@ public static class Program {
 		}
 	}
 
-	static void Run (string[] words) {
+	/// <summary>Carries out one command line, split into its words.</summary>
+	public static void Run (params string[] words) {
 		switch (words[0]) {
 		case "wait":
 			Host.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));

@@ -28,15 +28,14 @@ static class Game {
 		Host.Frame(Host.frameLength);
 	}
 
-	/// <summary>What the start's send command does: a message, with OTHER's Collider, then a frame.</summary>
+	/// <summary>The start's send command: a message, with OTHER's Collider, then a frame.</summary>
 	public static void Send (string target, string method, string other = null) {
-		GameObject.Find(target).SendMessage(method, other == null ? null : GameObject.Find(other).GetComponent<Collider>());
-		Frame();
+		Program.Run(other == null ? new[] { "send", target, method } : new[] { "send", target, method, other });
 	}
 
+	/// <summary>The start's key command for the back key.</summary>
 	public static void Back () {
-		Host.Press(KeyCode.Escape);
-		Frame();
+		Program.Run("key", "Escape");
 	}
 
 	public static bool Shown (string name) {
