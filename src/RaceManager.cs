@@ -17,7 +17,7 @@ public class RaceManager : MonoBehaviour
 	/// <summary>
 	/// One flag per opponent index; true means the player is currently counted ahead of that car.
 	/// </summary>
-	bool[] opponentLogicBool = new bool[]{true,true,true};
+	bool[] opponentLogicBool = new bool[]{false,false,false};
 
 	public int levelClearedReward;
 	
@@ -152,7 +152,8 @@ void LateUpdate(){
 	public void RaceEnd(){
 	// Each finishing place has its own list of levels it clears. 1st clears every level; 2nd fails
 	// Level4 and Level5; 3rd fails Level3 to Level5; 4th clears only Level1 and Level6. A place or
-	// level that is not listed shows no result screen and pays nothing.
+	// level that is not listed shows no result screen and pays nothing. A fail returns before the
+	// progress is saved.
 	switch(position){
 		case 1:
 			switch(Application.loadedLevelName){
@@ -206,7 +207,7 @@ void LateUpdate(){
 				overtakecash.GetComponent<Text> ().text = overtakes * 100 + "$";
 				totalCash.GetComponent<Text> ().text = 0 + overtakes * 100 + "$";
 				PlayerPrefs.SetInt ("UserEarnedCash", PlayerPrefs.GetInt ("UserEarnedCash") + overtakes * 100);
-				break;
+				return;
 			}
 				if (PlayerPrefs.GetInt ("MaxClearedLevelNo") < Application.loadedLevel) {
 					PlayerPrefs.SetInt ("MaxClearedLevelNo", Application.loadedLevel);
@@ -226,7 +227,7 @@ void LateUpdate(){
 						totalCash.GetComponent<Text> ().text = 0 + overtakes * 100 + "$";
 						PlayerPrefs.SetInt ("UserEarnedCash", PlayerPrefs.GetInt ("UserEarnedCash") + overtakes * 100);
 
-						break;
+						return;
 				case "Level1" :
 				case "Level2" :
 				case "Level6":
@@ -269,7 +270,7 @@ void LateUpdate(){
 						overtakecash.GetComponent<Text> ().text = overtakes * 100 + "$";
 						totalCash.GetComponent<Text> ().text = 0 + overtakes * 100 + "$";
 						PlayerPrefs.SetInt ("UserEarnedCash", PlayerPrefs.GetInt ("UserEarnedCash") + overtakes * 100);
-						break;
+						return;
 				}
 				if (PlayerPrefs.GetInt ("MaxClearedLevelNo") < Application.loadedLevel) {
 					PlayerPrefs.SetInt ("MaxClearedLevelNo", Application.loadedLevel);
@@ -281,7 +282,7 @@ void LateUpdate(){
 	}
 	/// <summary>
 	/// In timed mode any place from 1 to 5 counts as a clear, because beating the clock is the
-	/// goal. Level6 is not listed, so it pays nothing here.
+	/// goal.
 	/// </summary>
 	public void TimeChallangeRaceEnd(){
 	switch(position){
@@ -296,6 +297,7 @@ void LateUpdate(){
 			case "Level4":
 			case "Level5":
 			case "Level1":
+			case "Level6":
 				UiManager.GetComponent<UIController>().LevelCleared();
 				missionrewardtext = GameObject.Find ("MissionRewardText");
 				overtakecash = GameObject.Find ("overtakesText");

@@ -91,7 +91,7 @@ public GameObject raceButton;
         if (PlayerPrefs.GetString("MusicStatus") == string.Empty || PlayerPrefs.GetString("MusicStatus") == "ON")
             MusicController.GetComponent<AudioSource>().enabled = true;
         if (ActiveItemIndicator.Length > 0)
-            ActiveItemIndicator[0].color = Color.cyan;
+            ActiveItemIndicator[currentItem].color = Color.cyan;
         totalEarnedCash.text = PlayerPrefs.GetInt("UserEarnedCash") + string.Empty;
         totalItems = forSaleItems.Length;
         // currentItem must be below forSaleItems.Length. A kept value from an earlier visit is
@@ -557,11 +557,11 @@ public GameObject raceButton;
         gameMode = "timeChallange";
         modeGlow.GetComponent<RectTransform>().localPosition = timerbtn;
 
-        // Saved values 1 and 2 match no case, so the previous levelSelected and glow position are
-        // kept.
+        // Saved values 1, 2 and above 7 select Level1, as Start does.
         switch (PlayerPrefs.GetInt("MaxClearedLevelNoTimer"))
         {
             case 0:
+            default:
                 levelSelected = "Level1";
                 levelGlow.GetComponent<RectTransform>().localPosition = lvlBtn1;
             break;
@@ -593,6 +593,7 @@ public GameObject raceButton;
         switch (PlayerPrefs.GetInt("MaxClearedLevelNo"))
         {
             case 0:
+            default:
                 levelSelected = "Level1";
                 levelGlow.GetComponent<RectTransform>().localPosition = lvlBtn1;
                 break;

@@ -17,8 +17,8 @@ public class test : MonoBehaviour {
 	{
 		Vector3 temp=transform.position;
 		// Snaps the height to the active terrain after movement. The scene needs an active
-		// terrain.
-		temp.y=Terrain.activeTerrain.SampleHeight(transform.position);
+		// terrain, and its sampled height is relative to the terrain's own height.
+		temp.y=Terrain.activeTerrain.SampleHeight(transform.position)+Terrain.activeTerrain.transform.position.y;
 		transform.position=temp;
 		
 		

@@ -97,6 +97,10 @@ public class RaceTests {
 		RCCCarControllerV2 rival = Get<RCCCarControllerV2>("Rival1");
 		Assert.True(rival.maxspeed == 0 && rival.brakeInput == 1 && !rival.engineRunning);
 		Assert.True(Get<RCCCarControllerV2>("Rival2").engineRunning);
+
+		OpenLevel("Level1");
+		Drive("Player", "1");
+		Assert.Equal("1/4", Text("PositionText"));
 	}
 
 	[Fact]
@@ -124,6 +128,8 @@ public class RaceTests {
 	[Fact]
 	public void CareerResultFollowsThePlaceByLevelTable () {
 		OpenLevel("Level1");
+		for (int i = 1; i <= 3; i++)
+			Drive("Rival" + i, "1", "2", "3", "1", "2", "3");
 		Drive("Player", "1", "2", "3", "1", "2", "3");
 		AssertResult("LevelCompletedPanel", "1000$", "0$", "1000$");
 
@@ -135,7 +141,7 @@ public class RaceTests {
 		AssertResult("LevelFailedPanel", "0$", "200$", "200$");
 		Assert.False(Shown("LevelCompletedPanel"));
 		Assert.Equal(200, PlayerPrefs.GetInt("UserEarnedCash"));
-		Assert.Equal(6, PlayerPrefs.GetInt("MaxClearedLevelNo"));
+		Assert.Equal(0, PlayerPrefs.GetInt("MaxClearedLevelNo"));
 	}
 
 	[Fact]
@@ -151,6 +157,11 @@ public class RaceTests {
 		Assert.Equal(3, PlayerPrefs.GetInt("MaxClearedLevelNoTimer"));
 		Assert.Equal(0, PlayerPrefs.GetInt("MaxClearedLevelNo"));
 		Assert.False(RaceManager.startTimer);
+
+		OpenLevel("Level6", "timeChallange");
+		Host.Wait(5);
+		Drive("Player", "1", "2", "3", "1", "2", "3");
+		Assert.True(Shown("LevelCompletedPanel") && !RaceManager.startTimer);
 	}
 
 	[Fact]

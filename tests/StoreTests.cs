@@ -69,6 +69,14 @@ public class StoreTests {
 		Send("StoreManager", "TimeChallangeButton");
 		Assert.Equal("timeChallange", StoreManager.gameMode);
 		Assert.Equal("Level1", StoreManager.levelSelected);
+		PlayerPrefs.SetInt("MaxClearedLevelNoTimer", 2);
+		Send("StoreManager", "CarrierModeButton");
+		Send("StoreManager", "TimeChallangeButton");
+		Assert.Equal("Level1", StoreManager.levelSelected);
+		PlayerPrefs.SetInt("MaxClearedLevelNo", 8);
+		Send("StoreManager", "Level3Button");
+		Send("StoreManager", "CarrierModeButton");
+		Assert.Equal("Level1", StoreManager.levelSelected);
 		Send("StoreManager", "FreeMode");
 		Assert.Equal("freeMode", StoreManager.gameMode);
 		Send("StoreManager", "BackButton");

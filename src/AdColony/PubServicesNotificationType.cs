@@ -10,16 +10,13 @@ namespace AdColony
 		Modal = 2
 	};
 	
-	/// <summary>
-	/// Alert is 3, the same value as Badge | Sound combined.
-	/// </summary>
 	[Flags()]
 	public enum PubServicesPushNotificationType
 	{
 		None = 0,
 		Badge = 1,
 		Sound = 2,
-		Alert = 3
+		Alert = 4
 	};
 	
 	public enum PubServicesStatusType
