@@ -63,7 +63,7 @@ public class PlayerScript : MonoBehaviour {
 				// This keeps the lap display from showing a lap past totalLaps.
 				if(playerLap <= totalLaps)
 				{
-					raceManager.GetComponent<RaceManager>().currentLapText.text= playerLap + string.Empty;;
+					raceManager.GetComponent<RaceManager>().currentLapText.text= playerLap + string.Empty;
 				}
 
 				switch (playerLap )
@@ -89,7 +89,7 @@ public class PlayerScript : MonoBehaviour {
 					raceManager.GetComponent<RaceManager> ().RaceEnd ();
 					break;
 				case  "timeChallange":
-					raceManager.GetComponent<RaceManager> ().TimeChallangeRaceEnd ();;
+					raceManager.GetComponent<RaceManager> ().TimeChallangeRaceEnd ();
 					break;
 					}
 			}

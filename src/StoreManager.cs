@@ -82,7 +82,7 @@ public GameObject raceButton;
         lvlBtn5 = new Vector3(500, 0, 0);
         lvlBtn6 = new Vector3(750, 0, 0);
         lvlBtn7 = new Vector3(1000, 0, 0);
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         audio = GetComponent<AudioSource>();
         // An empty string means the preference was never saved, so sound and music default to on.
         if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")

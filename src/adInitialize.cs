@@ -46,8 +46,6 @@ public class adInitialize : MonoBehaviour {
 	{
 		Time.timeScale = 1;
 
-		AdsManager admang = AdsManager.Instance;
-
 		if(initializeOnce)
 		{
 			AdsManager.BannerAtLeft = true;
